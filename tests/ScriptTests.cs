@@ -46,7 +46,7 @@ namespace PG_Tests
         }
 
         [Fact]
-        public void JSONExampleWritesGameInfoAndReadsItBackThroughResources()
+        public void JSONExampleWritesGameInfoAndReadsItBack()
         {
             string file = Path.Combine(Application.dataPath, "Resources", "gameInfo.json");
             File.WriteAllText(file, "{\"Level\":2,\"TimeLevel\":3,\"PlayerName\":\"Old\"}");

@@ -32,11 +32,9 @@ namespace PG_JSON
 
             Debug.Log(jsonInfo);
 
-            // The read below goes through Resources, not through the file written here, so it may
-            // return the asset's earlier imported content.
             File.WriteAllText(Application.dataPath + "/Resources/gameInfo.json", jsonInfo);
             
-            gameInfo = JsonUtility.FromJson<JSONGameInfo>(Resources.Load<TextAsset>("gameInfo").text);
+            gameInfo = JsonUtility.FromJson<JSONGameInfo>(File.ReadAllText(Application.dataPath + "/Resources/gameInfo.json"));
             Debug.Log(gameInfo.ToString());
         }
     }
