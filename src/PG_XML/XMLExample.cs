@@ -84,21 +84,21 @@ namespace PG_XML
             }
         }
 
-        void ReadMenuTexts(XmlNode levelInfo)
+        void ReadMenuTexts(XmlNode menus)
         {
             //Recorremos los menus
-            foreach (XmlNode phrase in levelInfo.ChildNodes)
+            foreach (XmlNode menu in menus.ChildNodes)
             {
                 // Every child of menus needs a key attribute. A comment or text node has no
                 // attributes and makes this line throw.
-                string key = phrase.Attributes["key"].Value;
+                string key = menu.Attributes["key"].Value;
                 // A menu with no name or description element keeps an empty string.
                 string name = "";
                 string description = "";
                 List<string> buttons = new List<string>();
 
                 //Recorremos las frases
-                foreach (XmlNode information in phrase.ChildNodes)
+                foreach (XmlNode information in menu.ChildNodes)
                 {
                     if (information.Name == "name")
                     {
