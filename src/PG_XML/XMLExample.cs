@@ -57,10 +57,10 @@ namespace PG_XML
                 PlayerPrefs.SetString("Language", "Spanish");
             }
 
-            GetInfoDialoguesLevel();
+            GetInfoDialoguesLanguage();
         }
 
-        void GetInfoDialoguesLevel()
+        void GetInfoDialoguesLanguage()
         {
             XmlDocument xmlDocument = new XmlDocument();
             // With no resolver, external DTDs and entities are not fetched while parsing.
